@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
+using UI_Scripts;
 
 /// <summary>
 /// One sentence slot. sentenceOrder records the button indices tapped, in order, and -1 marks a

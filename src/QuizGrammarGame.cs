@@ -8,7 +8,7 @@ using TMPro;
 /// A quiz with three lives in which each correct answer lights the next gold marker. The game is
 /// won when every entry has been answered correctly once.
 /// </summary>
-public class QuizGrammarGame : MonoBehaviour, IGrammarGame
+public class QuizGrammarGame : MonoBehaviour, IGrammarGame, IOptionReceiver
 {
     
      [Header("Quiz Components")]
@@ -211,6 +211,10 @@ public class QuizGrammarGame : MonoBehaviour, IGrammarGame
 
     }
 
+
+    public void ReceiveSelectedOption(int option) {
+        AnswerGiven(option);
+    }
 
     public void AnswerGiven(int index) {
 

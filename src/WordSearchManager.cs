@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;
+using UI_Scripts;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -621,14 +622,14 @@ public class WordSearchManager : MonoBehaviour
 	public GameObject ColourBackGround;
 
 	/// <summary>
-	/// Loads one lesson file whose lines read english=greek; a line with no '=' throws on
-	/// templist[1].
+	/// Loads one lesson file whose lines read english$greek (the word list's format); a line with
+	/// no '$' throws on templist[1].
 	/// </summary>
 	public void LoadTheUnitLessonList(int _buttonindex) //take a unit and lesson and populate the cool string
 	{
 		Debug.Log(_buttonindex);
 
-		int buttonIndex = _buttonindex;
+		int buttonIndex = UnitSelected * numberOfLessonsPerUnit + _buttonindex;
 
 		print("LoadTheUnitLessonList");
 
@@ -666,13 +667,13 @@ public class WordSearchManager : MonoBehaviour
 		{
 			WordSearchEntry tempEntry = new WordSearchEntry();
 
-			string[] templist = newlist[i].Split('=');
+			string[] templist = newlist[i].Split('$');
 
 			tempEntry.english = templist[0].Replace("<b>", "").Replace("</b>", "");
 			tempEntry.greek = templist[1];
 
-			// A third part means the greek itself held one '='; more than one '=' keeps only the
-			// first two parts.
+			// A third part (English$Greek$more) is joined back with '=', as the word list does; more
+			// than two '$' keep only the first three parts.
 			if(templist.Length == 3) //this lesson has a = in english definition
 			{
 				tempEntry.greek = templist[1] + "=" + templist[2]; //put them together to display

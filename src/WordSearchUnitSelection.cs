@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class WordSearchUnitSelection : MonoBehaviour, IPointerDownHandler {
 
-	public UnitSelectorForWordSearch unitSelectorForWordSearch;
+	public WordSearchManager unitSelectorForWordSearch;
 
 	public void OnPointerDown(PointerEventData eventData)
 	{

@@ -1,0 +1,4 @@
+public interface ICelebrationForBookSteps
+{
+	void StartCelebration();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IGrammarGame
+{
+	bool ObjectHit(GameObject myObject);
+}

@@ -1,0 +1,58 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The whiteboard's zoom and toolbar tasks around each module load.
+/// </summary>
+public class WhiteboardInteraction : MonoBehaviour
+{
+	public int zoomStepCounter;
+	public WhiteboardControls whiteboardControls;
+
+	/// <summary>
+	/// Zooms back to step 0.
+	/// </summary>
+	public void ZoomPanelAction()
+	{
+		zoomStepCounter = 0;
+	}
+
+	/// <summary>
+	/// Slides the zoom panel down before a module loads; that also resets the zoom.
+	/// </summary>
+	public void ResetZoomPanel()
+	{
+		if (whiteboardControls.isZoomPanelVisable)
+			whiteboardControls.ToggleZoomPanel();
+	}
+
+	/// <summary>
+	/// Shows the whiteboard toolbar where the page enables it; inside a task the panel follows the
+	/// learner's setting (0 expanded), elsewhere it is closed.
+	/// </summary>
+	public void WhiteBoardToolBarTasks()
+	{
+		WhiteBoardToolBarController toolBar = GetComponent<WhiteBoardToolBarController>();
+		toolBar.toggleWhiteboardSocket.SetActive(SceneDetails.pageManager.enableWhiteboardBar);
+
+		bool shouldBeVisible = SceneDetails.isSceneATask && PlayerPrefs.GetInt("WhiteboardToolBarMinimized", 1) == 0;
+		if (shouldBeVisible != SceneDetails.isWhiteboardPanelVisible)
+		{
+			toolBar.ToggleWhiteboardPanel();
+			MyUIToggleWhiteBoardButton arrow = toolBar.toggleWhiteboardSocket.transform.GetChild(0).GetComponent<MyUIToggleWhiteBoardButton>();
+			if (shouldBeVisible)
+				arrow.RotateButtonTo180();
+			else
+				arrow.RotateButtonToZero();
+		}
+	}
+
+	/// <summary>
+	/// The last step of every load: waits for the fade out, then accepts the next load.
+	/// </summary>
+	public IEnumerator ExecuteTasksForNewScene()
+	{
+		yield return new WaitForSeconds(0.4f);
+		SceneDetails.loadingPageComplete = true;
+	}
+}
