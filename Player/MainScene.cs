@@ -204,7 +204,7 @@ public static class MainScene
 
 	static GameObject BuildWordList(GameMaster gameMaster)
 	{
-		GameObject wordList = Kit.Obj("WordList", null);
+		GameObject wordList = Kit.Obj("WordListCanvas", null);
 		WordListManager manager = wordList.AddComponent<WordListManager>();
 		manager.gameMaster = gameMaster;
 		manager.wordsData = wordList.AddComponent<WordsData>();
@@ -252,7 +252,7 @@ public static class MainScene
 
 	static GameObject BuildWordSearch(GameMaster gameMaster, WordListManager wordListManager)
 	{
-		GameObject wordSearch = Kit.Obj("WordSearch", null);
+		GameObject wordSearch = Kit.Obj("WordSearchCanvas", null);
 		WordSearchManager manager = wordSearch.AddComponent<WordSearchManager>();
 		gameMaster.wordSearchManager = manager;
 		manager.wordListManager = wordListManager;

@@ -263,8 +263,8 @@ public static class ModuleScenes
 			"The cat is on <color=red>the mat.</color>" };
 		story.audioSource = speech;
 		story.setToOriginalAtEnd = true;
-		speaker.AddComponent<BeginColoringTextOnclick>().coloredTextMakers = new[] { story };
 		Sound(speaker, speech, "Story", 2.5f);
+		speaker.AddComponent<BeginColoringTextOnclick>().coloredTextMakers = new[] { story };
 		FilmFrameDetails frame = Kit.Obj("Frame", content, 0, -150, 600, 400).AddComponent<FilmFrameDetails>();
 		frame.Images = new[] { Kit.Img("Picture", frame.transform, "Picture", 0, 0, 600, 400) };
 		frame.SpeachBubbles = new[] { Kit.Img("Bubble", frame.transform, "Bubble", 150, 120, 250, 100) };

@@ -427,6 +427,8 @@ public class WordSearchManager : MonoBehaviour
 	{
 		StopCoroutine(HighlightWordsCoroutine);
 		Cursor.SetCursor(null, Vector2.zero, CursorMode.Auto);
+		CursorControllerStatic.CursorToDefault();
+		SelectedWordID = -1;
 		isCursorHand = false;
 
 		//remove the link <color=blue> tag if we have one
