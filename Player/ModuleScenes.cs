@@ -48,6 +48,9 @@ public static class ModuleScenes
 	{
 		Blank(isTask, out Transform content).ShowToolbars = showToolbars;
 		Kit.Text("Title", content, title);
+		// Without the navigation bar the page holds its own way back to its lesson page.
+		if (!showToolbars)
+			Kit.Btn("Back", content, () => Kit.Master.GetComponent<ButtonsSetUpController>().UpPressed(), "Back");
 	}
 
 	public static void BuildASentence()
