@@ -676,7 +676,7 @@ public class WordSearchManager : MonoBehaviour
 
 			// A third part (English$Greek$more) is joined back with '=', as the word list does; more
 			// than two '$' keep only the first three parts.
-			if(templist.Length == 3) //this lesson has a = in english definition
+			if(templist.Length == 3) //this lesson has a third part after its greek
 			{
 				tempEntry.greek = templist[1] + "=" + templist[2]; //put them together to display
 			}
