@@ -165,7 +165,8 @@ public static class Program
 			shown += " scale=" + transform.localScale;
 		if (transform.localEulerAngles != Vector3.zero)
 			shown += " rotation=" + transform.localEulerAngles.z;
-		foreach (Component component in go.GetComponents<Component>())
+		Component[] components = go.GetComponents<Component>();
+		foreach (Component component in components)
 		{
 			if (component is TMP_Text text)
 				shown += " \"" + text.text.Replace("\n", " | ") + "\"";
@@ -188,7 +189,7 @@ public static class Program
 			if (component is MyUIToggle toggle)
 				shown += (toggle.isOn ? " on" : " off") + (toggle.isToggled ? " toggled" : "");
 		}
-		if (go.GetComponents<Component>().Any(component => component is IPointerDownHandler || component is IPointerClickHandler || component is EventTrigger))
+		if (components.Any(component => component is IPointerDownHandler || component is IPointerClickHandler || component is EventTrigger))
 			shown += EventSystem.CanPress(go) ? " [pressable]" : " [locked]";
 		Canvas canvas = go.GetComponent<Canvas>();
 		if (canvas && !canvas.enabled)

@@ -12,11 +12,6 @@ public class ExerciseTests : GameTest
 			Do("click " + path);
 	}
 
-	static string Text(string path)
-	{
-		return Get<TMP_Text>(path).text;
-	}
-
 	static Color Colour(string path)
 	{
 		return Get<Graphic>(path).color;

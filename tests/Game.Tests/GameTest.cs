@@ -68,6 +68,11 @@ public abstract class GameTest
 		return Program.Find(path).GetComponent<T>();
 	}
 
+	protected static string Text(string path)
+	{
+		return Get<TMPro.TMP_Text>(path).text;
+	}
+
 	protected static bool Toggled(UIButton button)
 	{
 		return ButtonActions.UIButtons[(int)button].GetComponent<MyUIToggle>().isToggled;

@@ -16,11 +16,6 @@ public class LoadingAndToolbarTests : GameTest
 		return result;
 	}
 
-	static string Text(string path)
-	{
-		return Get<TMPro.TMP_Text>(path).text;
-	}
-
 	static AudioSource Effects
 	{
 		get { return Get<AudioSource>("SoundManager/Effects"); }
