@@ -53,7 +53,7 @@ public static class MainScene
 
 		GameObject wordList = BuildWordList(gameMaster);
 		GameObject wordSearch = BuildWordSearch(gameMaster, wordList.GetComponent<WordListManager>());
-		master.GetComponent<PopUpCanvasesController>().secondaryWindows = new GameObject[] { wordList.transform.GetChild(0).gameObject, wordSearch.transform.GetChild(0).gameObject };
+		master.GetComponent<PopUpCanvasesController>().secondaryWindows = new GameObject[] { wordList.transform.GetChild(0).gameObject, wordSearch.transform.GetChild(0).gameObject, setUp.InteractionSockets[3] };
 
 		// Toolbar: each child is named after its UIButton.
 		GameObject toolbarCanvas = Kit.Obj("ToolbarCanvas", null);
@@ -72,6 +72,8 @@ public static class MainScene
 		Kit.Btn("Settings", toolbar, settings.TurnOnSettings, "Settings");
 		GameObject playPause = Kit.Obj("PlayPause", toolbar);
 		MyUIPlayPauseButton playPauseButton = playPause.AddComponent<MyUIPlayPauseButton>();
+		// The first module has no SAMaster, so there is nothing to pause.
+		playPause.GetComponent<NonDrawingGraphic>().raycastTarget = false;
 		playPause.AddComponent<Button>().onClick.AddListener(gameMaster.PauseButtonPressed);
 		playPauseButton.icon = Kit.Img("Icon", playPause.transform, "Playing");
 		playPauseButton.pausedSprite = Kit.Art("Paused");
@@ -197,8 +199,8 @@ public static class MainScene
 		controls.ZoomButton = Kit.Btn("ZoomButton", whiteBoardToolBar.whiteboardPanel.transform, controls.ToggleZoomPanel, "Zoom").transform;
 
 		controls.ZoomPanel = Kit.Obj("ZoomPanel", whiteboard.transform, 0, -100, 200, 200);
-		controls.zoomIn_button = Kit.Btn("ZoomIn", controls.ZoomPanel.transform, controls.TogglePlusMinnusButtons, "+").transform;
-		controls.zoomOut_button = Kit.Btn("ZoomOut", controls.ZoomPanel.transform, controls.TogglePlusMinnusButtons, "-").transform;
+		controls.zoomIn_button = Kit.Btn("ZoomIn", controls.ZoomPanel.transform, interaction.ZoomPanelAction, "+").transform;
+		controls.zoomOut_button = Kit.Btn("ZoomOut", controls.ZoomPanel.transform, interaction.ZoomPanelAction, "-").transform;
 		controls.zoomOut_button.GetComponent<Button>().interactable = false;
 	}
 

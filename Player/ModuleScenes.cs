@@ -247,7 +247,7 @@ public static class ModuleScenes
 		powerGrid.color = new Color(1, 1, 1, 0);
 		celebration.PowerGrid = powerGrid.rectTransform;
 		celebration.PowerGridFillerMask = (RectTransform)Kit.Obj("PowerGridFillerMask", order.transform, 0, -200, 1300, 0).transform;
-		celebration.ContinueButton = Kit.Btn("Continue", order.transform, () => Kit.Master.LoadSceneById(2), "Continue").gameObject;
+		celebration.ContinueButton = Kit.Btn("Continue", order.transform, () => Kit.Master.LoadAndUnload("Assets/Scenes/WHO/Menu.unity"), "Continue").gameObject;
 		celebration.ContinueButton.transform.localScale = Vector3.zero;
 		celebration.ContinueButton.SetActive(false);
 	}
@@ -257,7 +257,8 @@ public static class ModuleScenes
 		GameObject module = Kit.Module(true, out Transform content);
 		module.AddComponent<BlankLogic>();
 		AudioSource speech = Kit.Obj("SpeechAudio", content).AddComponent<AudioSource>();
-		module.AddComponent<SAMaster>().moduleAudio = speech;
+		SAMaster saMaster = module.AddComponent<SAMaster>();
+		saMaster.moduleAudio = speech;
 		GameObject speaker = Kit.Img("Speaker", content, "Speaker", -400, 200).gameObject;
 		ColoredTextMaker story = Kit.Text("Story", content, "The cat is on the mat.", 0, 200).gameObject.AddComponent<ColoredTextMaker>();
 		story.originalText = "The cat is on the mat.";
@@ -266,6 +267,7 @@ public static class ModuleScenes
 			"The cat is on <color=red>the mat.</color>" };
 		story.audioSource = speech;
 		story.setToOriginalAtEnd = true;
+		saMaster.coloredTextMakers = new[] { story };
 		Sound(speaker, speech, "Story", 2.5f);
 		speaker.AddComponent<BeginColoringTextOnclick>().coloredTextMakers = new[] { story };
 		FilmFrameDetails frame = Kit.Obj("Frame", content, 0, -150, 600, 400).AddComponent<FilmFrameDetails>();

@@ -185,7 +185,7 @@ public static class Program
 			if (component is TMP_InputField field)
 				shown += " field=\"" + field.text + "\"";
 			if (component is AudioSource source && source.isPlaying)
-				shown += " playing=" + source.clip.name;
+				shown += " playing=" + (source.clip ? source.clip.name : "one-shot");
 			if (component is MyUIToggle toggle)
 				shown += (toggle.isOn ? " on" : " off") + (toggle.isToggled ? " toggled" : "");
 		}

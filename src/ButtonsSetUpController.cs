@@ -36,7 +36,8 @@ public class ButtonsSetUpController : MonoBehaviour
 
 	/// <summary>
 	/// Check starts off until a module has an answer to check; show all is on only for exercises;
-	/// Next and Previous only where NavigationModel finds a scene.
+	/// Next and Previous only where NavigationModel finds a scene; Play/Pause only where the module
+	/// has a SAMaster to pause.
 	/// </summary>
 	public void NewModuleLoaded()
 	{
@@ -47,6 +48,7 @@ public class ButtonsSetUpController : MonoBehaviour
 		SetButton(UIButton.Up, true);
 		SetButton(UIButton.OtherBook, NavigationModel.GetTheOtherBookTypeScene(true) != -1);
 		SetButton(UIButton.Reset, true);
+		ButtonActions.UIButtons[(int)UIButton.PlayPause].GetComponent<NonDrawingGraphic>().raycastTarget = SceneDetails.soundManager != null;
 
 		navigationBar.SetActive(!forceThetaskToHideTheNavigationbar);
 		forceThetaskToHideTheNavigationbar = false;

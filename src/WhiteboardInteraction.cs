@@ -6,15 +6,29 @@ using UnityEngine;
 /// </summary>
 public class WhiteboardInteraction : MonoBehaviour
 {
+	const float zoomStepScale = 1.5f;
+
 	public int zoomStepCounter;
 	public WhiteboardControls whiteboardControls;
 
 	/// <summary>
-	/// Zooms back to step 0.
+	/// The zoom step of + and -: from step 0 the loaded module's canvas zooms in one step, from
+	/// step 1 back to its first scale; either way + and - swap which can be pressed.
 	/// </summary>
 	public void ZoomPanelAction()
 	{
-		zoomStepCounter = 0;
+		Transform canvas = SceneDetails.GameCanvas.transform;
+		if (zoomStepCounter == 0)
+		{
+			canvas.localScale *= zoomStepScale;
+			zoomStepCounter = 1;
+		}
+		else
+		{
+			canvas.localScale /= zoomStepScale;
+			zoomStepCounter = 0;
+		}
+		whiteboardControls.TogglePlusMinnusButtons();
 	}
 
 	/// <summary>

@@ -148,7 +148,8 @@ public class LTBezierPath
 {
     readonly Vector3[] pts;
 
-    // Points in groups of four, one cubic curve each: start, control, control, end.
+    // Points in groups of four, one cubic curve each, in LeanTween's order: start point, end
+    // control, start control, end point.
     public LTBezierPath(Vector3[] pts_) { pts = pts_; }
 
     // t from 0 to 1 runs over the curves one after the other, each taking an equal share.
@@ -156,6 +157,6 @@ public class LTBezierPath
     {
         int n = pts.Length / 4, i = Math.Min((int)(Math.Clamp(ratio, 0, 1) * n), n - 1);
         float t = Math.Clamp(ratio, 0, 1) * n - i, u = 1 - t;
-        return pts[4 * i] * (u * u * u) + pts[4 * i + 1] * (3 * u * u * t) + pts[4 * i + 2] * (3 * u * t * t) + pts[4 * i + 3] * (t * t * t);
+        return pts[4 * i] * (u * u * u) + pts[4 * i + 2] * (3 * u * u * t) + pts[4 * i + 1] * (3 * u * t * t) + pts[4 * i + 3] * (t * t * t);
     }
 }

@@ -135,15 +135,23 @@ namespace UnityEngine.EventSystems
             return true;
         }
 
+        static GameObject hovered;
+
+        // Over the object it is already over, the pointer only moves; over another, it leaves the
+        // first before it enters.
         public static bool Enter(GameObject go)
         {
             if (!CanPress(go)) return false;
+            if (go == hovered) return true;
+            Exit(hovered);
+            hovered = go;
             Send<IPointerEnterHandler>(go, h => h.OnPointerEnter(new PointerEventData(null)));
             return true;
         }
 
         public static bool Exit(GameObject go)
         {
+            if (go == hovered) hovered = null;
             if (!go || !go.activeInHierarchy) return false;
             Send<IPointerExitHandler>(go, h => h.OnPointerExit(new PointerEventData(null)));
             return true;

@@ -129,16 +129,32 @@ public class LoadingAndToolbarTests : GameTest
 	}
 
 	[Fact]
-	public void PausePausesTheModuleAudioAndTheVideoButtonShowsTheAVSocket()
+	public void PauseHoldsTheModuleAudioAndColouringAndIsOfferedOnlyWithASAMaster()
+	{
+		StartGame();
+		Assert.Equal("PlayPause cannot be pressed", Click("PlayPause"));
+		Kit.Master.LoadSceneById(11);
+		Do("wait 1.5");
+		Assert.Equal("PlayPause cannot be pressed", Click("PlayPause"));
+
+		Click("Up", 1.5f);
+		Click("Lesson6", 1.5f);
+		ColoredTextMaker story = Get<ColoredTextMaker>("Story");
+		Click("Speaker", 0.7f);
+		Click("PlayPause");
+		Assert.False(Get<AudioSource>("SpeechAudio").isPlaying);
+		Assert.Equal("Paused", Get<Image>("PlayPause/Icon").sprite.name);
+		Do("wait 1.5");
+		Assert.Equal(story.coloredTextStrings[0], story.coloredTMP.text);
+	}
+
+	[Fact]
+	public void TheVideoButtonShowsTheAVSocketUntilTheNextLoad()
 	{
 		StartAt(10);
 		Click("ShowVideo");
 		Assert.True(Get("AVSocket").activeSelf);
-
-		Click("Speaker", 0.3f);
-		Assert.True(Get<AudioSource>("SpeechAudio").isPlaying);
-		Click("PlayPause");
-		Assert.False(Get<AudioSource>("SpeechAudio").isPlaying);
-		Assert.Equal("Paused", Get<Image>("PlayPause/Icon").sprite.name);
+		Click("Up", 1.5f);
+		Assert.False(Get("AVSocket").activeSelf);
 	}
 }

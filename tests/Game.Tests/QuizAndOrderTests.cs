@@ -136,6 +136,7 @@ public class QuizAndOrderTests : GameTest
 		Do("click DropCoins");
 		DK_MoveSwarmOnCurve swarm = Get<DK_MoveSwarmOnCurve>("Swarm");
 		Assert.True(swarm.paths[0].point(0.5f) == new Vector3(0, 125, 0));
+		Assert.True(swarm.paths[0].point(0.25f) == new Vector3(-93.75f, 68.75f, 0));
 		Do("wait 2.5");
 		Assert.All(swarm.spawn, coin => Assert.True(System.Math.Abs(At(coin).y) > 50));
 		Do("wait 8");
@@ -180,11 +181,14 @@ public class QuizAndOrderTests : GameTest
 		Do("click Step1");
 		Do("click Step3");
 		Do("click Step2");
-		Assert.True(Get<AudioSource>("Order").isPlaying);
+		Assert.StartsWith("Order playing=one-shot", Do("show Order"));
 		Do("wait 1.5");
 		Assert.True(Get("Continue").activeSelf && Get("Continue").transform.localScale == Vector3.one);
 		Assert.Equal(1f, Get<Image>("PowerGrid").color.a, 3);
 		Assert.Equal("Step1 cannot be pressed", Do("click Step1"));
+		Do("click Continue");
+		Do("wait 1.5");
+		Assert.Equal("Assets/Scenes/WHO/Menu.unity", SceneDetails.LoadedModulePath);
 	}
 
 	[Fact]

@@ -99,7 +99,7 @@ public class SpokenTextGlossaryZoomTests : GameTest
 	}
 
 	[Fact]
-	public void TheZoomButtonSlidesThePanelUpByHalfItsHeightAndBackAndPlusMinusToggle()
+	public void TheZoomButtonSlidesThePanelUpByHalfItsHeightAndPlusAndMinusZoomTheModule()
 	{
 		StartGame();
 		Assert.Equal("ZoomButton cannot be pressed", Do("click ZoomButton"));
@@ -109,8 +109,10 @@ public class SpokenTextGlossaryZoomTests : GameTest
 		Do("wait 0.6");
 		Assert.Equal(0f, panel.anchoredPosition.y, 2);
 		Do("click ZoomIn");
+		Assert.True(Get("Game_canvas").transform.localScale == Vector3.one * 1.5f);
 		Assert.True(!Get<Button>("ZoomIn").interactable && Get<Button>("ZoomOut").interactable);
 		Do("click ZoomOut");
+		Assert.True(Get("Game_canvas").transform.localScale == Vector3.one);
 		Assert.True(Get<Button>("ZoomIn").interactable && !Get<Button>("ZoomOut").interactable);
 		Do("click ZoomButton");
 		Do("wait 0.6");
@@ -118,22 +120,25 @@ public class SpokenTextGlossaryZoomTests : GameTest
 	}
 
 	[Fact]
-	public void TheZoomIsResetOnlyOnTheWayDownAndBeforeAModuleLoads()
+	public void TheZoomIsUndoneWhenThePanelClosesAndBeforeAModuleLoads()
 	{
-		StartGame();
+		StartAt(4);
 		WhiteboardInteraction zoom = Kit.Master.GetComponent<WhiteboardInteraction>();
 		Do("click Arrow");
-		zoom.zoomStepCounter = 2;
 		Do("click ZoomButton");
-		Assert.Equal(2, zoom.zoomStepCounter);
+		Do("click ZoomIn");
 		Do("click ZoomButton");
 		Assert.Equal(0, zoom.zoomStepCounter);
+		Assert.True(Get("Game_canvas").transform.localScale == Vector3.one);
+		Assert.True(Get<Button>("ZoomIn").interactable && !Get<Button>("ZoomOut").interactable);
 
 		Do("click ZoomButton");
-		zoom.zoomStepCounter = 3;
-		Kit.Master.LoadSceneById(2);
-		GameLoop.Run(1.5f);
+		Do("click ZoomIn");
+		Do("click Next");
+		Do("wait 1.5");
 		Assert.Equal(0, zoom.zoomStepCounter);
 		Assert.False(zoom.whiteboardControls.isZoomPanelVisable);
+		Assert.EndsWith("Lesson2.unity", SceneDetails.LoadedModulePath);
+		Assert.True(Get("Game_canvas").transform.localScale == Vector3.one);
 	}
 }

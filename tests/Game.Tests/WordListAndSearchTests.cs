@@ -137,9 +137,13 @@ public class WordListAndSearchTests : GameTest
 		Assert.Equal("Lesson 1", Get<TMP_Text>("WordSearchWindow/Lesson").text);
 		Assert.Contains("<color=#009900><link=3>book", Block());
 
+		Do("point Block0 7");
+		Do("wait 0.3");
+		Assert.Contains("<color=blue><link=8>goodbye", Block());
 		Do("leave Block0");
 		Do("wait 0.3");
 		Assert.DoesNotContain("<color=blue>", Block());
+		Assert.Equal("Cursor4", Get<Image>("CursorCanvas/Cursor").sprite.name);
 	}
 
 	[Fact]
