@@ -219,8 +219,8 @@ public class BuildASentenceComponent : MonoBehaviour
 	}
 
 	/// <summary>
-	/// After unchecking, the sentence shows the label texts in correct order, each followed by a
-	/// space.
+	/// After unchecking, the sentence shows the label texts in the learner's order, each followed by
+	/// a space.
 	/// </summary>
 	public void SoloUnCheck()
 	{
@@ -240,8 +240,8 @@ public class BuildASentenceComponent : MonoBehaviour
 		theSentence.text = string.Empty;
 		for (int i = 0; i < correctSentenceOrder.Length; i++)
 		{
-			BuildASentenceButton script = buttons[correctSentenceOrder[i]].GetComponent<BuildASentenceButton>();
-			theSentence.text += buttons[correctSentenceOrder[i]].GetComponentInChildren<TMP_Text>().text + " ";
+			BuildASentenceButton script = buttons[sentenceOrder[i]].GetComponent<BuildASentenceButton>();
+			theSentence.text += buttons[sentenceOrder[i]].GetComponentInChildren<TMP_Text>().text + " ";
 		}	
 	}
 

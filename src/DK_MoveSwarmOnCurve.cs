@@ -28,9 +28,8 @@ public class DK_MoveSwarmOnCurve : MonoBehaviour
             // Objects are reused in a round-robin when numberOfCoins is larger than spawn.Length,
             // so a later tween replaces an earlier one on the same object.
             if (r == spawn.Length){r = 0;}
-             // The scale multiplies on every call and is never reset, so objects shrink with each
-             // drop or resize.
-             spawn[r].transform.localScale *= Random.Range(0.5f, 1f);
+             // Each drop or resize picks a new scale from the object's full size.
+             spawn[r].transform.localScale = Vector3.one * Random.Range(0.5f, 1f);
 
              // The loop count is numberOfCoins / 6 in integer division, so 12 coins give 2 loops
              // and fewer than 6 give 0.

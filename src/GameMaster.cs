@@ -102,10 +102,8 @@ public class GameMaster : MonoBehaviour
                 {pageManager = myRootGos[i].GetComponent<PageManager>();
                 SceneDetails.pageManager = pageManager;
                 }
-            // The break on Game_canvas ends the search, so the PageManager root must come before
-            // it in the scene's root order or it will not be found.
             if (myRootGos[i].name == "Game_canvas") {
-                SceneDetails.GameCanvas = myRootGos[i].GetComponent<Canvas>(); break;
+                SceneDetails.GameCanvas = myRootGos[i].GetComponent<Canvas>();
             }
         }
        

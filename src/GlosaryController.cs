@@ -10,7 +10,7 @@ public class GlosaryController : MonoBehaviour
     public RectTransform GlossaryFrame;
      const float firstlineHeight = 64.6f;
     const float lineHeight = 46f;
-    int lastPressedLesson = 1;
+    int lastPressedLesson = 0;
      
 
     public void Start(){
@@ -49,7 +49,8 @@ public class GlosaryController : MonoBehaviour
     public void LessonButtonPressed(Transform buttonTransform){
       int currentLessonButtonIndex = buttonTransform.GetSiblingIndex();
       if(lastPressedLesson == currentLessonButtonIndex) {return;}
-      print(" number of lines " + GlossaryLessonTexts[currentLessonButtonIndex].text.Split("\n"));
+      lastPressedLesson = currentLessonButtonIndex;
+      print(" number of lines " + GlossaryLessonTexts[currentLessonButtonIndex].text.Split("\n").Length);
       print(GlossaryFrame.sizeDelta.y);
     }
     

@@ -46,9 +46,8 @@ public class PageManager : MonoBehaviour
                 // Volume is stored as 0–100; for example 50 becomes an AudioSource volume of 0.5.
                 allaudiosource[i].volume = sm.volume / 100f;
             }
-            // Pitch is skipped when it is 10, but it is divided by 100, so a stored 100 gives
-            // pitch 1.0.
-            if (sm.pitch != 10)
+            // Pitch is skipped at its default of 100; it is divided by 100, so 150 gives pitch 1.5.
+            if (sm.pitch != 100)
             {
                 allaudiosource[i].pitch = sm.pitch / 100f;
             }

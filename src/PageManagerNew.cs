@@ -44,10 +44,10 @@ public class PageManagerNew : MonoBehaviour
                 // The 0–100 setting is scaled to AudioSource volume, for example 75 becomes 0.75.
                 allaudiosource[i].volume = sm.volume / 100f;
             }
-            if (sm.pitch != 10)
+            if (sm.pitch != 100)
             {
-                // The skip test compares against 10 while the value is divided by 100, so stored
-                // 100 maps to pitch 1.0.
+                // The default of 100 is skipped; the value is divided by 100, so 150 maps to pitch
+                // 1.5.
                 allaudiosource[i].pitch = sm.pitch / 100f;
             }
         }

@@ -28,6 +28,9 @@ public static class SceneDetails
 
     public static bool DoWeHaveThisTypeOfTask (Modules _targetModule)
     {
+        // No module has loaded yet.
+        if (moduleLogicArray == null)
+            return false;
         for (int i = 0; i < moduleLogicArray.Length; i++)
         {
             if (moduleLogicArray[i].ReturnModuleType() == _targetModule)

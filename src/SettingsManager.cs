@@ -84,8 +84,7 @@ public class SettingsManager : MonoBehaviour
             }
         }
 
-        // Pitch defaults to 100 here, while the field starts at 1 and PageManager tests against
-        // 10.
+        // Pitch defaults to 100 here, while the field starts at 1.
         pitch = PlayerPrefs.GetInt("Pitch", 100);
         if (pitch != 100)
         {
@@ -254,9 +253,9 @@ public class SettingsManager : MonoBehaviour
 
         PlayerPrefs.SetInt("WhiteboardToolBarMinimized", 1);
 
-        // Toggles the panel if it is not marked to be visible, then clears both visibility flags
-        // to match the minimized default.
-        if (!SceneDetails.isWhiteboardPanelSelectedToBeVisible)
+        // Closes the panel if it is visible, then clears both visibility flags to match the
+        // minimized default.
+        if (SceneDetails.isWhiteboardPanelVisible)
         {
             whiteBoardToolBarController.ToggleWhiteboardPanel();
         }
@@ -287,8 +286,8 @@ public class SettingsManager : MonoBehaviour
         PlayerPrefs.SetInt("MainMenuMusicIsOn", 1);
         mainMusicToggle.SetUp(MainMenuMusicIsOn);
 
-        // The DragAndDrop check runs only after a module is present in the first slot.
-        if (SceneDetails.moduleLogicArray[0] != null)
+        // The DragAndDrop check runs only once a module has loaded.
+        if (SceneDetails.moduleLogicArray != null)
         {
             if (SceneDetails.DoWeHaveThisTypeOfTask(Modules.DragAndDrop))
             {

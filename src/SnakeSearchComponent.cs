@@ -49,7 +49,7 @@ public class SnakeSearchComponent : MonoBehaviour
     }
     /// <summary>
     /// The first click marks a start tile yellow; the second reads the letters between the two
-    /// tiles, row-wise if both sit in the same row and column-wise otherwise.
+    /// tiles, row-wise if both sit in the same row and column-wise if both sit in the same column.
     /// </summary>
     public void ReceiveClick(SnakeSearchTile tilesScript)
     {
@@ -99,7 +99,7 @@ public class SnakeSearchComponent : MonoBehaviour
                     CheckIfWordIsCorrect(theFormedWord);
                 }
                 //vertical -- 
-                else
+                else if (firstIndex % LettersPerRow == secondIndex % LettersPerRow)
                 {
                     int oldFirstIndex;
                     if (firstIndex > secondIndex)
@@ -120,9 +120,9 @@ public class SnakeSearchComponent : MonoBehaviour
 
                 }
             }
-            // After a match the indices are still set, so every tile in the index range is reset
-            // to the default color here; after a miss CheckIfWordIsCorrect has already cleared
-            // them and this block does nothing.
+            // After a match, or two tiles in neither one row nor one column, the indices are still
+            // set, so every tile in the index range is reset to the default color here; after a
+            // miss CheckIfWordIsCorrect has already cleared them and this block does nothing.
             if (firstIndex != -1 && secondIndex != -1)
             {
                 if (firstIndex > secondIndex)
@@ -142,8 +142,8 @@ public class SnakeSearchComponent : MonoBehaviour
     }
 
     /// <summary>
-    /// A match shows that word's highlight and counts it; only the first find in this grid raises
-    /// the shared active-slot count.
+    /// A match of a word not found yet shows that word's highlight and counts it; only the first
+    /// find in this grid raises the shared active-slot count.
     /// </summary>
     private void CheckIfWordIsCorrect(string theFormedWord)
     {
@@ -157,7 +157,7 @@ public class SnakeSearchComponent : MonoBehaviour
                 break;
             }
         }
-        if (index == -1)
+        if (index == -1 || !isHidden[index])
         {
             grid.GetChild(firstIndex).GetComponent<SnakeSearchTile>().SetTileToWhite();
             grid.GetChild(secondIndex).GetComponent<SnakeSearchTile>().SetTileToWhite();
@@ -213,7 +213,6 @@ public class SnakeSearchComponent : MonoBehaviour
         else
         {
             SoloUnCheck();
-            EnableAllTiles();
             ButtonActions.SilentlyUntoggle(UIButton.Check);
         }
     }
@@ -256,7 +255,8 @@ public class SnakeSearchComponent : MonoBehaviour
 
     public bool AllWordsFound()
     {
-        if (revealedWords == hiddenWords.Length)
+        // Words found from the start count too, though revealedWords holds only the learner's finds.
+        if (System.Array.IndexOf(isHidden, true) == -1)
         {
             return true;
         }

@@ -62,9 +62,8 @@ public class WordListManager : MonoBehaviour
         EnglishSentencesList.Clear();
         GreekSentencesList.Clear();
 
-        // Splitting on each newline character turns "\r\n" into an empty entry, which the loop
-        // below drops.
-        string[] entries = LoadedTextAsset.text.Split(System.Environment.NewLine.ToCharArray());
+        // Splitting on both CR and LF turns "\r\n" into an empty entry, which the loop below drops.
+        string[] entries = LoadedTextAsset.text.Split("\r\n".ToCharArray());
         for (int i = 0; i < entries.Length; i++)
         {
             if (entries[i] != string.Empty)
@@ -77,21 +76,12 @@ public class WordListManager : MonoBehaviour
         {
             string sentence = CleanEntries[i];
 
-            // Line format is "English$Greek" or "English$Greek$more"; the three-part form is
-            // joined with "=".
+            // Line format is "English$Greek" or "English$Greek$more"; the parts after the English
+            // are joined with "=", and a line without "$" has an empty Greek text, so every line
+            // adds one entry to each list.
             string[] splitEntryandSound = sentence.Split('$');
             EnglishSentencesList.Add(splitEntryandSound[0]);
-
-            // A line without "$" adds no Greek entry, so the two lists fall out of step and later
-            // rows take the wrong Greek text.
-            if (splitEntryandSound.Length == 2)
-            {
-                GreekSentencesList.Add(splitEntryandSound[1]);
-            }
-            else if (splitEntryandSound.Length == 3)
-            {
-                GreekSentencesList.Add(splitEntryandSound[1] + "=" + splitEntryandSound[2]);
-            }
+            GreekSentencesList.Add(string.Join("=", splitEntryandSound.Skip(1)));
             print(sentence);
 
         }

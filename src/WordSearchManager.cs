@@ -24,8 +24,8 @@ public class WordSearchManager : MonoBehaviour
 	/// </summary>
 	public int SelectedWordID = -1;
 	/// <summary>
-	/// The link index last shown in the info area; a click on the same index again does nothing
-	/// until it is reset to -1.
+	/// The link index last shown in the info area; a click on the same index in the same block again
+	/// does nothing until it is reset to -1.
 	/// </summary>
 	public int LastGoodID = -1;
 	int CompleteWordListIndex = -1;
@@ -254,9 +254,8 @@ public class WordSearchManager : MonoBehaviour
 					}
 				}
 
-				// An entry whose bracketed tail already matched can match again here and appear
-				// twice in the list.
-				if(DoesTheWordStartWithOurSearch(MasterWordListEntries[i].english, searchText))
+				// An entry whose bracketed tail already matched is not added a second time.
+				if(DoesTheWordStartWithOurSearch(MasterWordListEntries[i].english, searchText) && !CurrentListEntries.Contains(MasterWordListEntries[i]))
 				{
 					CurrentListEntries.Add(MasterWordListEntries[i]);
 				}
@@ -373,7 +372,7 @@ public class WordSearchManager : MonoBehaviour
 	{
 		print(" WORDclicked +++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++");
 		//we will only do this is if the last focused word isn't the same as the current word
-		if(SelectedWordID != -1 && SelectedWordID != LastGoodID)
+		if(SelectedWordID != -1 && (SelectedWordID != LastGoodID || newTextBlock != oldTextBlock))
 		{
 			LastGoodID = SelectedWordID; //to make sure we don't click on the same word twice in a row
 
@@ -478,9 +477,8 @@ public class WordSearchManager : MonoBehaviour
 
 					//we find the closing </link> after the starting index
 					endingIndex = theTextBlock.text.IndexOf("</link>", startingIndex);
-					// Closed with a plain "</color>", which the later removal of "</color=blue>"
-					// does not match; the branch at the bottom removes plain "</color>" tags.
-					theTextBlock.text = theTextBlock.text.Insert(endingIndex,"</color>");
+					// Closed with "</color=blue>", the tag that every removal of the blue colour takes out.
+					theTextBlock.text = theTextBlock.text.Insert(endingIndex,"</color=blue>");
 
 					theTextFromBlock = theTextBlock;
 				}
@@ -492,7 +490,7 @@ public class WordSearchManager : MonoBehaviour
 
 				//remove the link <color=blue> tag if we have one
 				theTextBlock.text = theTextBlock.text.Replace("<color=blue>", string.Empty);
-				theTextBlock.text = theTextBlock.text.Replace("</color>", string.Empty);
+				theTextBlock.text = theTextBlock.text.Replace("</color=blue>", string.Empty);
 
 				SelectedWordID = -1;
 			}
@@ -565,8 +563,9 @@ public class WordSearchManager : MonoBehaviour
 			for(int i = 0; i < CurrentListEntries.Count; i++)
 			{
 				// Text after '=' replaces the greek field, and the english is cut at the first
-				// '='; both changes alter the shared entry objects.
+				// '='; both changes go to a copy, so the master entries stay whole.
 				string[] templist = CurrentListEntries[i].english.Split("=");
+				CurrentListEntries[i] = new WordSearchEntry { greek = CurrentListEntries[i].greek, lesson = CurrentListEntries[i].lesson };
 				CurrentListEntries[i].english = templist[0];
 
 				if(templist.Length > 1)
@@ -577,7 +576,7 @@ public class WordSearchManager : MonoBehaviour
 
 			 Debug.Log(CurrentListEntries.Count);
 
-			// With no matches the blocks keep their previous text and active state.
+			// With no matches the blocks are closed, as before the first letter.
 			if(CurrentListEntries.Count > 0)
 			{
 				WordSearchBlocks[0].SetActive(true);
@@ -610,6 +609,13 @@ public class WordSearchManager : MonoBehaviour
 
 				 RecalibrateBlocksAndContainer();
 			}
+			else
+			{
+				for(int i = 0; i < WordSearchBlocks.Length; i++)
+				{
+					WordSearchBlocks[i].SetActive(false);
+				}
+			}
 	}
 	//------------------------------------------UNIT LESSON STUFF---------------------------
 
@@ -624,8 +630,7 @@ public class WordSearchManager : MonoBehaviour
 	public GameObject ColourBackGround;
 
 	/// <summary>
-	/// Loads one lesson file whose lines read english$greek (the word list's format); a line with
-	/// no '$' throws on templist[1].
+	/// Loads one lesson file whose lines read english$greek (the word list's format).
 	/// </summary>
 	public void LoadTheUnitLessonList(int _buttonindex) //take a unit and lesson and populate the cool string
 	{
@@ -650,7 +655,7 @@ public class WordSearchManager : MonoBehaviour
 
 		WordSearch_Container.anchoredPosition = Vector2.zero;
 
-		string[] splitNames = wordListManager.wordsData.EnglishGreekTextLessonList[buttonIndex].text.Split(System.Environment.NewLine.ToCharArray());
+		string[] splitNames = wordListManager.wordsData.EnglishGreekTextLessonList[buttonIndex].text.Split("\r\n".ToCharArray());
 
 		List<string> newlist = new List<string>();
 
@@ -672,14 +677,9 @@ public class WordSearchManager : MonoBehaviour
 			string[] templist = newlist[i].Split('$');
 
 			tempEntry.english = templist[0].Replace("<b>", "").Replace("</b>", "");
-			tempEntry.greek = templist[1];
-
-			// A third part (English$Greek$more) is joined back with '=', as the word list does; more
-			// than two '$' keep only the first three parts.
-			if(templist.Length == 3) //this lesson has a third part after its greek
-			{
-				tempEntry.greek = templist[1] + "=" + templist[2]; //put them together to display
-			}
+			// The parts after the English (English$Greek$more) are joined back with '=', as the word
+			// list does; a line without '$' has an empty Greek text.
+			tempEntry.greek = string.Join("=", templist.Skip(1));
 			
 			string nameOfCurrentWordList = wordListManager.wordsData.EnglishGreekTextLessonList[buttonIndex].name;
 

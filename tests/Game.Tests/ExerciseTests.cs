@@ -59,6 +59,7 @@ public class ExerciseTests : GameTest
 		Assert.Equal(Color.red, Colour("Sentence1/Sentence"));
 
 		Click("Sentence1/Check");
+		Assert.Equal("cats you do like ? ", Text("Sentence1/Sentence"));
 		Assert.Equal("CheckBlue", Texture("Sentence1/Check"));
 		Assert.False(Get("Sentence1/ShowCorrect").activeSelf);
 		Assert.True(IsOn(UIButton.Check) && !Toggled(UIButton.Check));
@@ -98,6 +99,8 @@ public class ExerciseTests : GameTest
 		Assert.True(Get("Highlight0").activeSelf);
 		Assert.Equal(Color.white, Colour("Tile0"));
 		Assert.Equal("CheckBlue", Texture("Grid1/Check"));
+		Click("Tile0", "Tile2");
+		Assert.Equal(Color.white, Colour("Tile0"));
 		Click("Tile15", "Tile7");
 		Assert.True(Get("Highlight1").activeSelf);
 		Assert.False(Get("SecondPart").activeSelf);
@@ -105,6 +108,18 @@ public class ExerciseTests : GameTest
 		Click("Grid1/Check");
 		Assert.Equal("CheckCorrect", Texture("Grid1/Check"));
 		Assert.True(Get("SecondPart").activeSelf);
+	}
+
+	[Fact]
+	public void AWordShownFromTheStartCountsAsFound()
+	{
+		StartAt(5);
+		Get("Highlight0").SetActive(true);
+		Get<SnakeSearchComponent>("Grid1").Start();
+		Click("Tile15", "Tile7");
+		Assert.EndsWith("cannot be pressed", Do("click Tile4"));
+		Click("Grid1/Check");
+		Assert.Equal("CheckCorrect", Texture("Grid1/Check"));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -120,6 +121,7 @@ public class SettingsTests : GameTest
 		Assert.Equal(new Color(1f, 0.5f, 0f, 1f), Get<Image>("TapTapButton").color);
 		Assert.Equal(Color.white, Get<Image>("DragButton").color);
 		Assert.Equal("WhiteboardToolbarMinimizedOn", Sprite("WhiteboardToolbarMinimized"));
+		Assert.False(Get("WhiteboardPanel").activeSelf);
 		Assert.Equal(20, Get<Slider>("ScrollSpeed").value);
 		Assert.Equal(100, Get<Slider>("Volume").value);
 		Assert.Equal(100, Get<Slider>("Pitch").value);
@@ -127,12 +129,26 @@ public class SettingsTests : GameTest
 		Assert.Equal("Cursor4", Sprite("Cursor"));
 		Assert.Equal("MainMenuMusicOn", Sprite("MainMenuMusic"));
 		AllVolumesAre(1f);
+		Do("click RestoreDefaults");
+		Assert.False(Get("WhiteboardPanel").activeSelf);
+	}
+
+	[Fact]
+	public void SettingsChangeAndRestoreBeforeTheFirstModuleHasLoaded()
+	{
+		PlayerPrefs.SetInt("Volume", 50);
+		SceneManager.SetBuildList(Scenes.BuildList);
+		SceneManager.LoadScene(0);
+		Assert.Null(SceneDetails.moduleLogicArray);
+		Settings.ChangeInIWBSettings(IWBSettings.DragAndDropisTapTap, 1);
+		Assert.False(Settings.isTapTap);
+		Settings.RestoreDefaultValues();
+		AllVolumesAre(1f);
 	}
 
 	[Fact]
 	public void CalibrateSceneSettingsSkipsTheDefaultValues()
 	{
-		PlayerPrefs.SetInt("Pitch", 10);
 		StartAt(8);
 		ScrollRect scroll = Get<ScrollRect>("ScrollView");
 		AudioSource source = Get<AudioSource>("Order");

@@ -46,6 +46,25 @@ public class WordListAndSearchTests : GameTest
 	}
 
 	[Fact]
+	public void ALineWithoutOrWithMoreSeparatorsKeepsTheRowsInStep()
+	{
+		StartAt(3);
+		Kit.Master.wordSearchManager.wordListManager.wordsData.EnglishGreekTextLessonList[0] = new TextAsset("Colours\nred$κόκκινο$x$y\nblue$μπλε\n");
+		Do("click Lesson1");
+		Do("wait 1.5");
+		Do("click Toolbar/WordList");
+		Assert.Equal("", Get<TMP_Text>("Row0/GreekText").text);
+		Assert.Equal("κόκκινο=x=y", Get<TMP_Text>("Row1/GreekText").text);
+		Assert.Equal("μπλε", Get<TMP_Text>("Row2/GreekText").text);
+
+		Do("click Toolbar/WordSearch");
+		Do("click LessonTab");
+		Do("click Units/Unit1");
+		Do("click LessonButtons/Lesson1");
+		Assert.Equal("<link=1>Colours</link>\n<link=2>red</link>\n<link=3>blue</link>\n", Block());
+	}
+
+	[Fact]
 	public void LessonPagesOffsetTheirListsAndOnlyAnotherLessonRebuildsTheRows()
 	{
 		StartAt(9);
@@ -84,7 +103,7 @@ public class WordListAndSearchTests : GameTest
 		Do("type Input don't");
 		Assert.Equal("<link=1>don’t</link>\n", Block());
 		Do("type Input be");
-		Assert.Equal("<link=1>(to) be</link>\n<link=2>(to) be</link>\n", Block());
+		Assert.Equal("<link=1>(to) be</link>\n", Block());
 		Do("type Input zzz");
 		Assert.Equal("<color=red> No words found containing </color>zzz", Block());
 		Do("type Input ");
@@ -103,6 +122,8 @@ public class WordListAndSearchTests : GameTest
 		Assert.StartsWith("<link=1>(to) be</link>\n<link=2>big</link>", Block());
 		Assert.Equal(Color.white, Get<TMP_Text>("Alphabet/T").color);
 		Assert.Equal(new Color(1f, 0.5f, 0f, 1f), Get<TMP_Text>("Alphabet/B").color);
+		Do("click Alphabet/Q");
+		Assert.False(Shown("Container/Block0"));
 	}
 
 	[Fact]
