@@ -177,32 +177,32 @@ public class GameMaster : MonoBehaviour
     }  
 
     /// <summary>
-    /// Checks every module logic using the state of UI button 5. The result sound plays only when
-    /// that toggle is on and playSound is true.
+    /// Checks every module logic using the state of the Check button. The result sound plays only
+    /// when that toggle is on and playSound is true.
     /// </summary>
     public void Check(bool playSound = true){
         List<bool> resultStatus = new List<bool>();
         for (int i=0; i < SceneDetails.moduleLogicArray.Length; i++){
-            print(ButtonActions.UIButtons[5].GetComponent<IInteractiveButton>().isToggleOn());
-           resultStatus.Add(SceneDetails.moduleLogicArray[i].Check(ButtonActions.UIButtons[5].GetComponent<IInteractiveButton>().isToggleOn()));}
-           if (ButtonActions.UIButtons[5].GetComponent<MyUIToggle>().isToggled && playSound) {SoundManager_static.PlayExerciseResult(MyGameUtilities.AreAllValuesTrue(resultStatus));  }
+            print(ButtonActions.UIButtons[(int)UIButton.Check].GetComponent<IInteractiveButton>().isToggleOn());
+           resultStatus.Add(SceneDetails.moduleLogicArray[i].Check(ButtonActions.UIButtons[(int)UIButton.Check].GetComponent<IInteractiveButton>().isToggleOn()));}
+           if (ButtonActions.UIButtons[(int)UIButton.Check].GetComponent<MyUIToggle>().isToggled && playSound) {SoundManager_static.PlayExerciseResult(MyGameUtilities.AreAllValuesTrue(resultStatus));  }
         }
 
     public void ShowAll(){
        // When the show-all toggle is on, every module shows its solutions and the check toggle is
        // switched off. When it is off, player selections are restored and Check is re-enabled if
        // it was on or if any module asks for it.
-       if (ButtonActions.UIButtons[6].GetComponent<IInteractiveButton>().isToggleOn()) {//check if toggle is toogled
+       if (ButtonActions.UIButtons[(int)UIButton.ShowAll].GetComponent<IInteractiveButton>().isToggleOn()) {//check if toggle is toogled
             for (int i=0; i < SceneDetails.moduleLogicArray.Length; i++){
            SceneDetails.moduleLogicArray[i].ShowAll(true);}
-           ButtonActions.UIButtons[5].GetComponent<IInteractiveButton>().TurnOffButton();
+           ButtonActions.UIButtons[(int)UIButton.Check].GetComponent<IInteractiveButton>().TurnOffButton();
            return;}
           
        else{
          for (int i=0; i < SceneDetails.moduleLogicArray.Length; i++){
            SceneDetails.moduleLogicArray[i].ReInstatePlayerSelections();}
 
-           if (ButtonActions.UIButtons[5].GetComponent<IInteractiveButton>().isToggleOn()) {
+           if (ButtonActions.UIButtons[(int)UIButton.Check].GetComponent<IInteractiveButton>().isToggleOn()) {
            ButtonActions.TurnOn(UIButton.Check);
            ButtonActions.SilentlyToggle(UIButton.Check);
            return;}
@@ -221,8 +221,8 @@ public class GameMaster : MonoBehaviour
 
     //play pause stuff
     public void PauseButtonPressed(){
-        ButtonActions.UIButtons[12].GetComponent<NonDrawingGraphic>().raycastTarget = true;
-        ButtonActions.UIButtons[12].GetComponent<MyUIPlayPauseButton>().SetButtonToToggledState();
+        ButtonActions.UIButtons[(int)UIButton.PlayPause].GetComponent<NonDrawingGraphic>().raycastTarget = true;
+        ButtonActions.UIButtons[(int)UIButton.PlayPause].GetComponent<MyUIPlayPauseButton>().SetButtonToToggledState();
         avController.PauseButtonPressed();
         // This throws if the loaded scene has no SAMaster.
         SceneDetails.soundManager.PauseMedia();
