@@ -22,7 +22,7 @@ public class SettingsManager : MonoBehaviour
 
     [SerializeField] UI_Scripts.CursorControllerUI CCUI;
 
-    [SerializeField] int cursorImageIndex = 4;
+    [SerializeField] int cursorImageIndex = initialazeCursorImageIndex;
     [SerializeField] Transform cursorImages;
 
     public MultipleButtonController tapTapUIController;
@@ -93,15 +93,15 @@ public class SettingsManager : MonoBehaviour
         }
 
         // The cursor size default here is 20, but RestoreDefaultValues writes 40.
-        cursorSize = PlayerPrefs.GetInt("CursorSize", 20);
+        cursorSize = PlayerPrefs.GetInt("CursorSize", initialazeCursorSize);
         if (cursorSize != initialazeCursorSize)
         {
             cursorSizeController.SetUp(cursorSize);
 
         }
 
-        cursorImageIndex = PlayerPrefs.GetInt("CursorImageIndex", 4);
-        if (cursorImageIndex != 4)
+        cursorImageIndex = PlayerPrefs.GetInt("CursorImageIndex", initialazeCursorImageIndex);
+        if (cursorImageIndex != initialazeCursorImageIndex)
         {
             // The cursor image index selects a child of cursorImages, so it must stay below that
             // child count.
@@ -278,8 +278,8 @@ public class SettingsManager : MonoBehaviour
         cursorSize = 40;
         cursorSizeController.SetUp(cursorSize);
 
-        PlayerPrefs.SetInt("CursorImageIndex", 4);
-        cursorImageIndex = 4;
+        PlayerPrefs.SetInt("CursorImageIndex", initialazeCursorImageIndex);
+        cursorImageIndex = initialazeCursorImageIndex;
         UI_Scripts.CursorControllerStatic.SetSelectedCursor(cursorImages.GetChild(cursorImageIndex).GetComponent<Image>().sprite);
 
         MainMenuMusicIsOn = 1;
