@@ -16,19 +16,19 @@ public class CircleComponent : MonoBehaviour
     {
         // The group is found by comparing the button reference. If no group matches, the index
         // stays -1 and the array access throws.
-        int CircleGroup = -1;
+        int circleGroupIndex = -1;
 
         for (int i = 0; i < CircleGroups.Length; i++)
         {
             if (_soloCheckButton == CircleGroups[i].soloCheckButton)
             {
-                CircleGroup = i;
+                circleGroupIndex = i;
                 break;
             }
                 
         }
 
-        CircleGroup currentCircleGroup = CircleGroups[CircleGroup];
+        CircleGroup currentCircleGroup = CircleGroups[circleGroupIndex];
         currentCircleGroup.soloCheckButton.isSelected = !currentCircleGroup.soloCheckButton.isSelected;
 
         // The logic is told the new toggle state before the group is checked or unchecked.
@@ -54,33 +54,33 @@ public class CircleComponent : MonoBehaviour
     public void SoloShowCorrectOnly(OrangeBlueToggleButton _soloShowButton)
     {
         
-        int CircleGroup = -1;
+        int circleGroupIndex = -1;
 
         for (int i = 0; i < CircleGroups.Length; i++)
         {
             if (_soloShowButton.gameObject == CircleGroups[i].ShowCorrectButton)
             {
-                CircleGroup = i;
+                circleGroupIndex = i;
                 break;
             }
         }
       
 
-        print("the is ==" + CircleGroup);
+        print("the is ==" + circleGroupIndex);
         if (_soloShowButton.isSelected)
         {
-            for (int i = 0; i < CircleGroups[CircleGroup].Slots.Count; i++)
+            for (int i = 0; i < CircleGroups[circleGroupIndex].Slots.Count; i++)
             {
-                CircleGroups[CircleGroup].Slots[i].ShowOnlyCorrect();
+                CircleGroups[circleGroupIndex].Slots[i].ShowOnlyCorrect();
             }
         }
         else
         {
             
-            for (int i = 0; i < CircleGroups[CircleGroup].Slots.Count; i++)
+            for (int i = 0; i < CircleGroups[circleGroupIndex].Slots.Count; i++)
             {
                 
-                CircleGroups[CircleGroup].Slots[i].RevertToChecked();
+                CircleGroups[circleGroupIndex].Slots[i].RevertToChecked();
             }
         }
         

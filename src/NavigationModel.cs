@@ -11,12 +11,12 @@ public static class NavigationModel
     //GO TO NEXT SCENE
     public static int GetNextScene()
     {
-        int lastSceneLoaded = -1;
+        int foundSceneIndex = -1;
         Scene currentScene = SceneManager.GetSceneByPath(SceneDetails.LoadedModulePath);
         int currentSceneIndex = currentScene.buildIndex;
-        int scorePathIndex = SceneDetails.LoadedModulePath.LastIndexOf('/');
+        int lastSlashIndex = SceneDetails.LoadedModulePath.LastIndexOf('/');
         string activePath = SceneDetails.LoadedModulePath;
-        string activeDirectory = activePath.Substring(0, scorePathIndex + 1);
+        string activeDirectory = activePath.Substring(0, lastSlashIndex + 1);
         // Scans forward through build order and takes the first scene in the same folder with the
         // same slash depth, so deeper subfolder scenes are skipped.
         for (int sceneIndex = currentSceneIndex + 1; sceneIndex < SceneManager.sceneCountInBuildSettings; sceneIndex++)
@@ -26,11 +26,11 @@ public static class NavigationModel
             // what keeps nested scenes out.
             if (scenePath.Contains(activeDirectory) && MyGameUtilities.CountCharsInPath(scenePath, '/') == MyGameUtilities.CountCharsInPath(activePath, '/'))
             {
-                lastSceneLoaded = sceneIndex;
+                foundSceneIndex = sceneIndex;
                 break;
             }
         }
-        return lastSceneLoaded;
+        return foundSceneIndex;
     }
     static string grammarUnitPathFirstHalf = "Assets/Scenes/PE1/GR/Unit ";
     static string grammarUnitPathSecondtHalf = "/Lesson0.unity";
@@ -70,23 +70,23 @@ public static class NavigationModel
         {
             SceneDetails.TaskIndex = -1;
         }
-        int lastSceneLoaded = -1;
+        int foundSceneIndex = -1;
         Scene currentScene = SceneManager.GetSceneByPath(SceneDetails.LoadedModulePath);
         int currentSceneIndex = currentScene.buildIndex;
-        int scorePathIndex = SceneDetails.LoadedModulePath.LastIndexOf('/');
+        int lastSlashIndex = SceneDetails.LoadedModulePath.LastIndexOf('/');
         string activePath = SceneDetails.LoadedModulePath;
-        string activeDirectory = activePath.Substring(0, scorePathIndex + 1);
+        string activeDirectory = activePath.Substring(0, lastSlashIndex + 1);
         // The loop stops before index 0, so build index 0 is never returned as a previous scene.
         for (int sceneIndex = currentSceneIndex - 1; sceneIndex > 0; sceneIndex--)
         {
             string scenePath = SceneUtility.GetScenePathByBuildIndex(sceneIndex);
             if (scenePath.Contains(activeDirectory) && MyGameUtilities.CountCharsInPath(scenePath, '/') == MyGameUtilities.CountCharsInPath(activePath, '/'))
             {
-                lastSceneLoaded = sceneIndex;
+                foundSceneIndex = sceneIndex;
                 break;
             }
         }
-        return lastSceneLoaded;
+        return foundSceneIndex;
     }
     public static bool Does_previous_scene_exist()
     {
