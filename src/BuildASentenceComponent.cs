@@ -240,7 +240,6 @@ public class BuildASentenceComponent : MonoBehaviour
 		theSentence.text = string.Empty;
 		for (int i = 0; i < correctSentenceOrder.Length; i++)
 		{
-			BuildASentenceButton script = buttons[sentenceOrder[i]].GetComponent<BuildASentenceButton>();
 			theSentence.text += buttons[sentenceOrder[i]].GetComponentInChildren<TMP_Text>().text + " ";
 		}	
 	}

@@ -47,7 +47,7 @@ public class PlayImageSound : MonoBehaviour, IPointerDownHandler
             {
                 LeanTween.scale(transform.GetChild(1).gameObject, Vector3.one * 0.8f, 0.3f).setEasePunch();
                 LeanTween.scale(transform.GetChild(0).gameObject , Vector3.one * 0.9f, 0.3f).setEasePunch();
-                LeanTween.alpha(transform.GetChild(0).gameObject.transform as RectTransform,1f,0.3f).setEasePunch();
+                LeanTween.alpha(transform.GetChild(0) as RectTransform,1f,0.3f).setEasePunch();
             }
 
         }

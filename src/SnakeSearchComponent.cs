@@ -9,9 +9,6 @@ using UnityEngine.UI;
 [RequireComponent(typeof(HandCursorUI))]
 public class SnakeSearchComponent : MonoBehaviour
 {
-    /// <summary>
-    /// The tooltip text is kept as it stands.
-    /// </summary>
     [Tooltip("Syrovan Briretra")]
     public int LettersPerRow;
     public SnakeSearchLogic SnakeLogic;
